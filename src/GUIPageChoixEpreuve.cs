@@ -153,10 +153,10 @@ public class GUIPageChoixEpreuve : PageInterface
 			r1.x += var * 	(medalRect.width + 2*(medalRect.x-missionBtnRect.x));
 			Profile.MissionInfo missionInfo = profile.GetMissionResult(mission.CONSTANT);
 			int iMedal = 0;
-			// Medals below BRONZE show image 0; BRONZE and up map to 0, 1, 2 in order.
+			// Medals below BRONZE show image 0; BRONZE and up map to 1, 2, 3 in order.
 			if(missionInfo != null)
 				if((int)missionInfo.medal >= (int) Profile.EnumMedal.BRONZE)
-					iMedal = (int)missionInfo.medal-(int) Profile.EnumMedal.BRONZE;
+					iMedal = (int)missionInfo.medal-(int) Profile.EnumMedal.BRONZE + 1;
 			
 			DrawTexture(r1, medalsImages[iMedal],LocalizationManager.instance.GetString("GUII_LEVEL_MEDAL_TOOLTIP"), timing);
 			
