@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Loading : MonoBehaviour
+{
+	public static string nextScene;
+	
+	void Start()
+	{
+		Application.LoadLevel(nextScene);
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class Nurtering : MonoBehaviour
+{
+	public enum Mode
+	{
+		Clean,
+		Foam,
+	};
+}
