@@ -9,8 +9,8 @@ public class ExportSplatmap : MonoBehaviour {
 	{
 		// The PNG is written to splatmap.png relative to the working directory, replacing any
 		// existing file, once when the component wakes.
-		BinaryWriter writer = new BinaryWriter(File.Open("splatmap.png", FileMode.Create));
 		byte[] bytes = splat.EncodeToPNG();
+		BinaryWriter writer = new BinaryWriter(File.Open("splatmap.png", FileMode.Create));
 		writer.Write(bytes);
 		writer.Close();
 	}
