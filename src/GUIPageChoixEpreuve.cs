@@ -155,15 +155,15 @@ public class GUIPageChoixEpreuve : PageInterface
 			int iMedal = 0;
 			// Medals below BRONZE show image 0; BRONZE and up map to 1, 2, 3 in order.
 			if(missionInfo != null)
-				if((int)missionInfo.medal >= (int) Profile.EnumMedal.BRONZE)
-					iMedal = (int)missionInfo.medal-(int) Profile.EnumMedal.BRONZE + 1;
+				if(missionInfo.medal >= Profile.EnumMedal.BRONZE)
+					iMedal = missionInfo.medal-Profile.EnumMedal.BRONZE + 1;
 			
 			DrawTexture(r1, medalsImages[iMedal],LocalizationManager.instance.GetString("GUII_LEVEL_MEDAL_TOOLTIP"), timing);
 			
 			// The new marker stays until the mission has a gold medal.
 			if(missionInfo == null)
 				DrawNewIconCenter(r1,timing);
-			else if((int)missionInfo.medal < (int) Profile.EnumMedal.GOLD)
+			else if(missionInfo.medal < Profile.EnumMedal.GOLD)
 				DrawNewIconCenter(r1,timing);
 			
 			Rect r2 = new Rect(difficultyRect);

@@ -51,7 +51,7 @@ public class GUIPageChoixNurter : PageInterface
 		{
 			// Washing waits for the tutorial; the scene loads only from EndTutorial.
 			mode = Nurtering.Mode.Foam;
-			SendMessage("ShowTuto",(object)"TUTO_MECANIQUE_LAVER_ETAPE1");
+			SendMessage("ShowTuto","TUTO_MECANIQUE_LAVER_ETAPE1");
 		}
 		
 		if(newClean)
