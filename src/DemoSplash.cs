@@ -50,11 +50,10 @@ public class DemoSplash : MonoBehaviour {
 	void Update ()
 	{
 		timeElapsed += Time.deltaTime;
-		bool key = Input.anyKeyDown;
 
 		if(timeElapsed > minWait && !URLLaunched)
 		{
-			if(key)
+			if(Input.anyKeyDown)
 			{
 				// Set before OpenURL so a second key press in a later frame cannot open the page
 				// twice.

@@ -219,8 +219,7 @@ public class GUIPageChoixEpreuve : PageInterface
 	{
 		if(GUI.tooltip != "")
 		{
-			Rect r;
-			r = new Rect();
+			Rect r = new Rect();
 
 			string tooltip = GUI.tooltip;
 			// The tooltip may carry an embedded rect; it is removed before comparing against the
