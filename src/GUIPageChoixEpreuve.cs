@@ -128,13 +128,13 @@ public class GUIPageChoixEpreuve : PageInterface
 		foreach(Mission mission in availableMissions)
 		{
 			int n = settingsCount[(int)mission.Setting];
-			// Even n goes in the left column (var -1), odd n in the right (var 0); rows advance
+			// Even n goes in the left column (-1), odd n in the right (0); rows advance
 			// every two missions, e.g. n=3 is row 1, right column.
-			int var = n%2 != 0?0:-1;		
+			int column = n%2 != 0?0:-1;		
 			Rect r = new Rect(missionBtnRect);		
 			r.y += (n/2) * missionBtnYOffset;
 			r.x += (int)mission.Setting * settingXOffset;
-			r.x += var * missionBtnRect.width;
+			r.x += column * missionBtnRect.width;
 			// Buttons appear one after another, each delayed by missionBtnTimingOffset more than
 			// the previous one in its setting.
 			float timing = missionBtnTiming + missionBtnTimingOffset * n;	
@@ -144,13 +144,13 @@ public class GUIPageChoixEpreuve : PageInterface
 			r0.x += (int)mission.Setting * settingXOffset;
 			// Shifting left by width plus twice the offset from the button mirrors the background
 			// about the button's left edge.
-			r0.x += var * 	(buttonsBGs.width + 2*(buttonsBGs.x-missionBtnRect.x));
+			r0.x += column * 	(buttonsBGs.width + 2*(buttonsBGs.x-missionBtnRect.x));
 			DrawTexture(r0, buttonBGs[n%2], timing);
 			
 			Rect r1 = new Rect(medalRect);
 			r1.y += (n/2) * missionBtnYOffset;
 			r1.x += (int)mission.Setting * settingXOffset;
-			r1.x += var * 	(medalRect.width + 2*(medalRect.x-missionBtnRect.x));
+			r1.x += column * 	(medalRect.width + 2*(medalRect.x-missionBtnRect.x));
 			Profile.MissionInfo missionInfo = profile.GetMissionResult(mission.CONSTANT);
 			int iMedal = 0;
 			// Medals below BRONZE show image 0; BRONZE and up map to 1, 2, 3 in order.
@@ -169,7 +169,7 @@ public class GUIPageChoixEpreuve : PageInterface
 			Rect r2 = new Rect(difficultyRect);
 			r2.y += (n/2) * missionBtnYOffset;
 			r2.x += (int)mission.Setting * settingXOffset;
-			r2.x += var * 	(difficultyRect.width + 2*(difficultyRect.x-missionBtnRect.x));
+			r2.x += column * 	(difficultyRect.width + 2*(difficultyRect.x-missionBtnRect.x));
 			int iDifficulty = Profile.GetDifficulty(caracLevel,mission.Difficulty);
 			DrawTexture(r2, difficultyImages[iDifficulty],difficultyTooltipsCst[iDifficulty], timing);
 			
@@ -241,7 +241,7 @@ public class GUIPageChoixEpreuve : PageInterface
 				Rect tooltipRect = DrawTooltip(GUI.tooltip,TextAnchor.UpperCenter);
 				
 				float side = tooltipRect.height/3;
-				float startX = tooltipRect.y;
+				float startY = tooltipRect.y;
 				float h = tooltipRect.height;
 				tooltipRect.width = side;
 				tooltipRect.height = side;
@@ -249,7 +249,7 @@ public class GUIPageChoixEpreuve : PageInterface
 				{
 					// Stacks three medal icons of one third the tooltip height down its side, e.g.
 					// height 90: sides 30 at y+0, y+30, y+60.
-					tooltipRect.y = startX + (h-side) *(i-1)/2;
+					tooltipRect.y = startY + (h-side) *(i-1)/2;
 					// Uses medal images 3, 2, 1 from top to bottom, so medalsImages needs at least
 					// four entries.
 					DrawTexture(tooltipRect,medalsImages[4-i],0);
