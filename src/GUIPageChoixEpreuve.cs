@@ -120,8 +120,8 @@ public class GUIPageChoixEpreuve : PageInterface
             return PageInterface.PageResult.OpenNew;
         }
 		
-		// One running count per setting; assumes MissionSetting values used here are 0 and 1.
-		int[] settingsCount = new int[2] {0,0};
+		// One running count per setting.
+		int[] settingsCount = new int[(int)MissionSetting.SETTINGMAX];
 		
 		Profile profile = ProfilesManager.instance.GetCurrentProfile();
 		
