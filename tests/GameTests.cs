@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 // Drives the example's scenes; the game's state is static, so the tests run one after another.
-public class JobTests
+public class GameTests
 {
 	// Starts the scene (null: goes on), runs the commands and returns the screen printed.
 	static string Run(string scene, params string[] commands)
